@@ -69,13 +69,13 @@ void Awake()
         {
 
             Touch touchZero = Input.GetTouch(0);
-            var touchDeltaMag = touchZero.deltaPosition;
+            var touchDelta = touchZero.deltaPosition;
            
             // Scaling by size over maxZoom keeps the drag in step with the zoom. At the starting
             // size one pixel moves one world unit; at half that size it moves half a unit.
-            touchDeltaMag *= mapCamera.orthographicSize / maxZoom;
+            touchDelta *= mapCamera.orthographicSize / maxZoom;
             // Subtracting makes the map follow the finger; screen y drives world z.
-            mapCamera.transform.position -= new Vector3(touchDeltaMag.x, 0, touchDeltaMag.y);
+            mapCamera.transform.position -= new Vector3(touchDelta.x, 0, touchDelta.y);
 
         }
 
